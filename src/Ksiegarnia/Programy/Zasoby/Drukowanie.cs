@@ -165,7 +165,7 @@ namespace Additional
         /// <param name="dlugosc">Określa długość linii</param>
         public void DrukujLinie(int dlugosc)
         {
-            G.DrawLine(Pens.Black, PozycjaX, PozycjaY, PozycjaX + 300, PozycjaY);
+            G.DrawLine(Pens.Black, PozycjaX, PozycjaY, PozycjaX + dlugosc, PozycjaY);
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace Additional
                 IndeksOstatniejSpacji = pozostalaCzesc.Substring(0, IleZnakowNaLinie).LastIndexOf(' ');
                 dlugoscDoSpacji = IndeksOstatniejSpacji != -1 ? Math.Min(IndeksOstatniejSpacji, IleZnakowNaLinie) : IleZnakowNaLinie;
                 tekst += string.Concat(pozostalaCzesc.Substring(0, dlugoscDoSpacji), "\n");
-                pozostalaCzesc = pozostalaCzesc.Substring(dlugoscDoSpacji).TrimStart(' ') + "\n";
+                pozostalaCzesc = pozostalaCzesc.Substring(dlugoscDoSpacji).TrimStart(' ');
             } while (pozostalaCzesc.Length > IleZnakowNaLinie);
             tekst += pozostalaCzesc.Replace("\n", "");
             return tekst;
