@@ -66,7 +66,7 @@ namespace Wydruk
                 using (var g = Graphics.FromImage(strona))
                 {
                     g.Clear(Color.White);
-                    var e = new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), new PageSettings());
+                    var e = new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(Point.Empty, strona.Size), new PageSettings());
                     DrukujStrone(null, e);
                     strona.Save("strona" + ++strony + ".png", ImageFormat.Png);
                     dalej = e.HasMorePages;
