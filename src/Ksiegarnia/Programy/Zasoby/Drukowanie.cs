@@ -174,7 +174,7 @@ namespace Additional
         /// <param name="liniaDrukowana">Tekst drukowany</param>
         public void DrukujNapis(string liniaDrukowana)
         {
-            string[] tablicaLinii = liniaDrukowana.Split('\n'); ;
+            string[] tablicaLinii = liniaDrukowana.Split('\n');
             foreach (string linia in tablicaLinii)
             {
                 G.DrawString(linia, Czcionka, KolorCzcionki, PozycjaX, PozycjaY);
