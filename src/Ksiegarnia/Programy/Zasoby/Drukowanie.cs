@@ -146,8 +146,7 @@ namespace Additional
         /// </summary>
         private void ObliczIleLiniiNaStrone()
         {
-            int IleWWnetrzuMarginesu = ArgumentyDrukowania.MarginBounds.Height / WysokoscWiersza;
-            IleLinii = IleWWnetrzuMarginesu;
+            IleLinii = ArgumentyDrukowania.MarginBounds.Height / WysokoscWiersza;
         }
 
         /// <summary>
@@ -191,8 +190,7 @@ namespace Additional
         /// <param name="obszarWydruku">Rozmiary do drukowania</param>
         public void DrukujDlugaLinie(Rectangle obszarWydruku)
         {
-            int długoscLinii = obszarWydruku.Width - PozycjaX;
-            G.DrawLine(Pens.Black, PozycjaX, PozycjaY, długoscLinii, PozycjaY);
+            G.DrawLine(Pens.Black, PozycjaX, PozycjaY, obszarWydruku.Width - PozycjaX, PozycjaY);
         }
 
         /// <summary>
