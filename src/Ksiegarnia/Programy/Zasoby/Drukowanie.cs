@@ -211,7 +211,7 @@ namespace Additional
             {
                 IndeksOstatniejSpacji = pozostalaCzesc.Substring(0, IleZnakowNaLinie).LastIndexOf(' ');
                 dlugoscDoSpacji = IndeksOstatniejSpacji != -1 ? Math.Min(IndeksOstatniejSpacji, IleZnakowNaLinie) : IleZnakowNaLinie;
-                tekst += string.Concat(pozostalaCzesc.Substring(0, dlugoscDoSpacji), "\n");
+                tekst += pozostalaCzesc.Substring(0, dlugoscDoSpacji) + "\n";
                 pozostalaCzesc = pozostalaCzesc.Substring(dlugoscDoSpacji).TrimStart(' ');
             } while (pozostalaCzesc.Length > IleZnakowNaLinie);
             tekst += pozostalaCzesc.Replace("\n", "");
