@@ -5,9 +5,9 @@ namespace Additional
 {
     class Przeglady : Drukowanie
     {
-        public Przeglady(Graphics g, int pozycjaX, int pozycjaY, Font czcionka, int wysokoscWiersza, int MarginBottom, PrintPageEventArgs argumentyDrukowania)
+        public Przeglady(Graphics g, int pozycjaX, int pozycjaY, Font czcionka, int wysokoscWiersza, int marginBottom, PrintPageEventArgs argumentyDrukowania)
         //dziedziczenie
-            : base(g, pozycjaX, pozycjaY, czcionka, wysokoscWiersza, MarginBottom, argumentyDrukowania)
+            : base(g, pozycjaX, pozycjaY, czcionka, wysokoscWiersza, marginBottom, argumentyDrukowania)
         {
 
         }
